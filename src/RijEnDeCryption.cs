@@ -9,10 +9,10 @@ namespace XML_Parsar
         RijndaelManaged oRijndaelManaged = new RijndaelManaged();
 
         //declare a 32 byte cryptokey (base64) for en(de)cryption
-        string b64key = "BASE64_KEY_PLACEHOLDER";
+        string b64key = "LkinLk6ntPkJZe3m4T3rqCVqJyso5ck++Uqm4c8L+rg=";
 
         //declare a 32 byte initialisation vector (base64)
-        string b64iv = "BASE64_IV_PLACEHOLDER";
+        string b64iv = "eD3jfFxBCcVC0D2gZNAv8gK37znYy8jnXnQnKczSWBo=";
         
         public string Encrypt(string encData)
         {

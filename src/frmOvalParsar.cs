@@ -1160,13 +1160,14 @@ namespace XML_Parsar
                             return;
                         }
 
-                        int counter = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions");
+                        int counter = GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions") as int? ?? 0;
                         int updatecounter = 0;
                         string xtempt = "";
 
                         pgProgress.Position = 0;
                         pgProgress.Properties.Maximum = Definitions.Count;
                         GlobalDelareration.LogDate = DateTime.Now;
+                        GlobalDelareration.LogFileName = url;
                         foreach (string Prd in products)
                         {
                             int LookFor = int.Parse(Prd.Substring(0, Prd.IndexOf('-')));
@@ -2269,7 +2270,7 @@ namespace XML_Parsar
                 Definitions[SelKey].RefURL = txtRefURL.Text;
                 Definitions[SelKey].Cause = txtCause.Text;
                 Definitions[SelKey].PolicyDescription = txtPolicyDesc.Text;
-                Definitions[SelKey].Vendor = GetComboValueID(cmbVender.SelectedText);
+                Definitions[SelKey].Vendor = GetComboValueID(cmbVender.SelectedItem.ToString());
                 Definitions[SelKey].RiskLevel = GetComboValueID(cmbRiskLevel.SelectedItem.ToString());
                 Definitions[SelKey].TestType = GetComboValueID(cmbTestType.SelectedItem.ToString());
                 Definitions[SelKey].CheckCategory = GetComboValueID(cmbCheckCat.SelectedItem.ToString());
@@ -2341,13 +2342,14 @@ namespace XML_Parsar
                         break;
                     }
 
-                    int counter = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions");
+                    int counter = GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions") as int? ?? 0;
                     int updatecounter = 0;
                     string xtempt = "";
 
                     pgProgress.Position = 0;
                     pgProgress.Properties.Maximum = Definitions.Count;
                     GlobalDelareration.LogDate = DateTime.Now;
+                    GlobalDelareration.LogFileName = url1;
                     foreach (string Prd in products)
                     {
 
