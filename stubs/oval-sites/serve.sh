@@ -11,16 +11,16 @@ shift
 names="oval.mitre.org oval.cisecurity.org www.google.com"
 work=$(mktemp -d)
 
-openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj "/CN=OVAL sites stand-in CA" \
+openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj "/CN=OVAL sites stand-in CA $$" \
     -keyout "$work/ca.key" -out "$work/ca.crt" 2>/dev/null
 openssl req -newkey rsa:2048 -nodes -subj "/CN=oval.mitre.org" -keyout "$work/site.key" -out "$work/site.csr" 2>/dev/null
 printf 'subjectAltName=DNS:%s,DNS:%s,DNS:%s\n' $names > "$work/ext"
 openssl x509 -req -in "$work/site.csr" -CA "$work/ca.crt" -CAkey "$work/ca.key" -CAcreateserial -days 2 \
     -extfile "$work/ext" -out "$work/site.crt" 2>/dev/null
-store="$HOME/.config/.mono/certs/Trust"
-before=$(ls "$store" 2>/dev/null || true)
+trusted() { ls -d "$HOME"/.config/.mono/{certs,new-certs}/Trust/* 2>/dev/null || true; }
+before=$(trusted)
 cert-sync --quiet --user "$work/ca.crt"
-trusted=$(ls "$store" | grep -vxF "$before" || true)
+untrust() { rm -f $(trusted | grep -vxF "$before"); }
 
 unhost() { grep -v ' # oval-sites stand-in$' /etc/hosts > "$work/hosts" || true; cat "$work/hosts" > /etc/hosts; }
 unhost
@@ -28,7 +28,7 @@ unhost
 echo "127.0.0.1 $names # oval-sites stand-in" >> /etc/hosts
 python3 "$here/server.py" "$data" "$work/site.crt" "$work/site.key" 2>/dev/null &
 server=$!
-trap 'kill $server 2>/dev/null; unhost; (cd "$store" && rm -f $trusted); rm -rf "$work"' EXIT
+trap 'kill $server 2>/dev/null; unhost; untrust; rm -rf "$work"' EXIT
 for port in 80 443; do
     until (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null; do
         kill -0 $server || exit 1
@@ -36,7 +36,7 @@ for port in 80 443; do
     done
 done
 
-"$@" &
+"$@" <&0 &
 child=$!
 trap 'kill $child 2>/dev/null' TERM INT
 set +e

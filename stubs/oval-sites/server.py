@@ -54,8 +54,8 @@ def mitre_listing(query):
     lines = ["<html>", "<body>", pager(len(rows), 1), '<table class="ItemViewBack">']
     for number, (def_id, _, title, _, _) in enumerate(rows):
         lines += ['<tr class="%s">' % ("AltRowDark" if number % 2 == 0 else "AltRowLight"),
-                  '<td><a href="/repository/data/getDef?id=%s">%s</a></td>' % (def_id, def_id),
-                  "<td>%s</td>" % html.escape(title), "</tr>"]
+                  "<td>", '<a href="/repository/data/getDef?id=%s"><span title="%s">%s</span></a>' % (def_id, def_id, def_id),
+                  "</td>", "<td>%s</td>" % html.escape(title), "</tr>"]
     return lines + ["</table>", "</body>", "</html>"]
 
 

@@ -59,7 +59,8 @@ namespace XML_Parsar.Tests
         public static DataAccess Database(string dir)
         {
             Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(Output, "Database", "OvalDef.sql"), Path.Combine(dir, "OvalDef.sql"), true);
+            string schema = Path.Combine(Output, "Database", "OvalDef.sql");
+            if (Path.GetFullPath(dir) != Path.GetDirectoryName(schema)) File.Copy(schema, Path.Combine(dir, "OvalDef.sql"), true);
             File.Delete(Path.Combine(dir, "OvalDef.mdf"));
             DataAccess db = new DataAccess("Server=.\\SADATABASE;AttachDbFilename=" + dir + "\\OvalDef.mdf; Database=OvalDef; Trusted_Connection=Yes;");
             db.Connect();
