@@ -22,8 +22,8 @@ namespace XML_Parsar.Tests
 
         public static void Click(object form, string handler) => Call(form, handler, null, EventArgs.Empty);
 
-        /// <summary>Runs the action, closing each message box it shows; returns their texts.</summary>
-        public static List<string> Messages(Action action)
+        /// <summary>Runs the action, closing each message box it shows and answering a file dialog with saveAs; returns the boxes' texts.</summary>
+        public static List<string> Messages(Action action, string saveAs = null)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 100 };
@@ -33,6 +33,12 @@ namespace XML_Parsar.Tests
                 {
                     texts.Add((string)box.GetType().GetField("msgbox_text", Members).GetValue(box));
                     box.DialogResult = DialogResult.OK;
+                }
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+                {
+                    object files = dialog.GetType().GetField("owner", Members).GetValue(dialog);
+                    ((Control)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(files)).Text = saveAs;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Members).GetValue(files)).PerformClick();
                 }
             };
             timer.Start();

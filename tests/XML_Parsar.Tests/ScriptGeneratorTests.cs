@@ -19,7 +19,7 @@ namespace XML_Parsar.Tests
         }
 
         [Fact]
-        public void GetDataAsksForFilenameAndDateThenFillsTheGridByDefinition()
+        public void GetDataAsksForFilenameAndDateThenFillsTheGridByDefinitionAndExportWritesTheScript()
         {
             DataAccess db = Files.Database(Path.Combine(Files.Output, "Database"));
             DateTime first = new DateTime(2026, 12, 1, 9, 0, 0), second = new DateTime(2026, 12, 2, 9, 0, 0);
@@ -48,6 +48,12 @@ namespace XML_Parsar.Tests
                 definition.SelectedItem = "def:2";
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("DELETE FROM APDET WHERE INVLCODE = 2", grid.Rows[0].Cells[2].Value);
+
+                string script = Path.Combine(Files.Temp(), "updater.txt");
+                Assert.Equal(new[] { "Script Generated Successfully." }, Ui.Messages(() => Ui.Click(form, "btnExportforUpdater_Click"), script));
+                string[] rows = { " DELETE FROM APDET WHERE INVLCODE = 1", " DELETE FROM APDET WHERE INVLCODE = 2", " DELETE FROM APDET WHERE INVLCODE = 3" };
+                Assert.Equal(new[] { "3", "" }.Concat(rows.SelectMany(row => new[] { row, "", "", "BREAK", "", "" })).Concat(new[] { "END" }), File.ReadAllLines(script));
+                Assert.Equal(3, Ui.Field<ProgressBarControl>(form, "pgProgress").Position);
             }
         }
     }
