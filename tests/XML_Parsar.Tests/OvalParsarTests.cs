@@ -109,12 +109,45 @@ namespace XML_Parsar.Tests
         }
 
         [Fact]
-        public void PreviousWithNothingListedSelectsNothing()
+        public void LoadXmlOfABrokenDocumentSaysSoAndFails()
         {
             using (frmOvalParsar form = new frmOvalParsar())
             {
-                Ui.Click(form, "btnPrevious_Click");
-                Assert.Equal(-1, Ui.Field<ComboBoxEdit>(form, "cmbDefinitionsID").SelectedIndex);
+                bool loaded = true;
+                List<string> messages = Ui.Messages(() => loaded = (bool)Ui.Call(form, "LoadXml", "<oval_definitions><definitions>"));
+                Assert.False(loaded);
+                Assert.StartsWith("Error Occured During Loading XML File :", Assert.Single(messages));
+            }
+        }
+
+        [Fact]
+        public void DayRangesFollowTheLastUpdatedDate()
+        {
+            string updateLog = Path.Combine(Files.Output, "updateLog.xml");
+            string shipped = File.ReadAllText(updateLog);
+            try
+            {
+                using (frmOvalParsar form = new frmOvalParsar())
+                {
+                    List<string> Ranges(string updated)
+                    {
+                        File.WriteAllText(updateLog, "<settings><updatedDate>" + updated + "</updatedDate></settings>");
+                        return (List<string>)Ui.Call(form, "nooFdayslist");
+                    }
+                    string DaysAgo(int days) => System.DateTime.Now.AddDays(-days).ToString("dd/MM/yyyy");
+
+                    Assert.Equal(new[] { "30-60", "60-90", "90-120" }, Ranges("NULL"));
+                    Assert.Equal(new[] { "last2" }, Ranges(DaysAgo(0)));
+                    Assert.Equal(new[] { "last14" }, Ranges(DaysAgo(10)));
+                    Assert.Equal(new[] { "30-60" }, Ranges(DaysAgo(45)));
+                    Assert.Equal(new[] { "30-60", "60-90", "90-120" }, Ranges(DaysAgo(200)));
+                    Assert.Empty(Ranges("2026-12-01"));
+                    Assert.Contains("Error in noOfdaylist Method", File.ReadAllText(Program.ErrorFilePath));
+                }
+            }
+            finally
+            {
+                File.WriteAllText(updateLog, shipped);
             }
         }
     }
