@@ -1368,6 +1368,19 @@ namespace XML_Parsar
         #region "Importing and Parsing"
         private void txtFilePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "Xml File (*.xml)|*.xml";
+            openFileDialog.FilterIndex = 1;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                Reset();
+                txtFilePath.Text = openFileDialog.FileName;
+                if (LoadXml(File.ReadAllText(openFileDialog.FileName)))
+                {
+                    FillSummary();
+                    GenerateCiscoIdentificationString();
+                }
+            }
             grpMain.Enabled = true;
             tbcDefInfo.Enabled = false;
         }

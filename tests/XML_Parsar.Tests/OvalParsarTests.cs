@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using DevExpress.XtraEditors;
 using Xunit;
 
@@ -62,11 +63,16 @@ namespace XML_Parsar.Tests
                 Assert.Contains("1-Windows vendor", Ui.Field<ComboBoxEdit>(form, "cmbVender").Properties.Items.Cast<string>());
                 Assert.Contains("9-Windows identification", Ui.Field<ComboBoxEdit>(form, "cmbIdenficationType").Properties.Items.Cast<string>());
 
-                Assert.True(Load(form, "sites/windows-1001.xml"));
-                Assert.True(Load(form, "windows-1003.xml"));
-                Assert.True(Load(form, "sites/ios-2002.xml"));
-                Ui.Call(form, "FillSummary");
-                Ui.Call(form, "GenerateCiscoIdentificationString");
+                XmlDocument file = new XmlDocument();
+                file.Load(Files.Data("sites/windows-1001.xml"));
+                XmlDocument extend = new XmlDocument();
+                extend.Load(Files.Data("windows-1003.xml"));
+                file.DocumentElement["definitions"].AppendChild(file.ImportNode(extend.DocumentElement["definitions"].FirstChild, true));
+                string windows = Path.Combine(Files.Temp(), "windows.xml");
+                file.Save(windows);
+                Ui.Messages(() => Ui.Call(form, "txtFilePath_ButtonClick", null, null), windows);
+                Assert.Equal(windows, Ui.Field<ButtonEdit>(form, "txtFilePath").Text);
+                Assert.Contains("Oracle Definitions: 2", Ui.Field<LabelControl>(form, "lblSummary").Text);
 
                 product.SelectedItem = "2-Oracle";
                 ComboBoxEdit definitions = Ui.Field<ComboBoxEdit>(form, "cmbDefinitionsID");
@@ -103,6 +109,7 @@ namespace XML_Parsar.Tests
                 Assert.Equal("Edited summary", def.Summary);
                 Assert.Equal(1, def.Vendor);
 
+                Ui.Messages(() => Ui.Call(form, "txtFilePath_ButtonClick", null, null), Files.Data("sites/ios-2002.xml"));
                 product.SelectedItem = "3-SQL";
                 Assert.Equal("show running: :ios-only:=:^ip http server@12.4(15)T", Ui.Field<MemoEdit>(form, "txtIdenficationStringDecrupt").Text);
             }
