@@ -20,7 +20,7 @@ namespace XML_Parsar
             string Start = args.Length > 0 ? args[0] : "";
             if (Start == "/oval" || Start == "/update")
             {
-                GlobalDelareration.DBAccess = new DataAccess("Server=.\\SADATABASE;AttachDbFilename=" + Application.StartupPath + "\\Database\\OvalDef.mdf; Database=OvalDef; Trusted_Connection=Yes;");
+                GlobalDelareration.DBAccess = new DataAccess(GlobalDelareration.ConnectionString);
                 GlobalDelareration.DBAccess.Connect();
             }
             switch (Start)

@@ -35,7 +35,7 @@ namespace XML_Parsar
         {
             InitializeComponent();
 
-            LogDBAccess = new DataAccess("Server=.\\SADATABASE;AttachDbFilename=" + Application.StartupPath + "\\Database\\OvalDef.mdf; Database=OvalDef; Trusted_Connection=Yes;");
+            LogDBAccess = new DataAccess(GlobalDelareration.ConnectionString);
             LogDBAccess.Connect();
 
             GridTab = new DataTable();
