@@ -32,7 +32,7 @@ namespace XML_Parsar
                 CryptoStream csEncrypt = new CryptoStream(msEncrypt, encryptor, CryptoStreamMode.Write);
 
                 //--- Transform the Inputstring to ByteArray, and write it to the CryptoStreamWriter
-                byte[] strData = System.Text.Encoding.ASCII.GetBytes(encData);
+                byte[] strData = System.Text.Encoding.UTF8.GetBytes(encData);
                 csEncrypt.Write(strData, 0, strData.Length);
                 csEncrypt.FlushFinalBlock();
                 //--- Read the CryptoStreamWriter back to ency. ByteArray ---
@@ -73,15 +73,15 @@ namespace XML_Parsar
                 //--- read the Chipertext bytewise back from the CryptoStream ---
                 byte[] fromEncrypt = new byte[sDec.Length];
                 int bytesRead = csDecrypt.Read(fromEncrypt, 0, fromEncrypt.Length);
-                strDecOut = System.Text.Encoding.ASCII.GetString(fromEncrypt, 0, bytesRead);
+                strDecOut = System.Text.Encoding.UTF8.GetString(fromEncrypt, 0, bytesRead);
             
 
-                //--- return the ASCII string ---
+                //--- return the UTF-8 string ---
                 return strDecOut;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                return null;
             }
         }
 

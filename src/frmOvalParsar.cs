@@ -1101,6 +1101,9 @@ namespace XML_Parsar
             {
                 foreach (string day in days)
                 {
+                    // A range whose result has a single page shows no pager.
+                    mtabno = 1;
+                    tab1 = 1;
                     string newurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=1&type=new_definitions";
                     string modifiedurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=1&type=modified_definitions";
                     mcalc_ids = mtotalids(modifiedurl);
@@ -1149,7 +1152,7 @@ namespace XML_Parsar
                         string url = "https://oval.cisecurity.org/repository/search/results/download??page=1&definition_id=" + FinalId[k] + "&title=&description=&reference_id=&platform=&product=0&contributor=0&organization=0&class=0&family=0&status=0 ";
                         WebClient webClient = new WebClient();
                         byte[] dData = webClient.DownloadData(url);
-                        string strFileContents = System.Text.Encoding.ASCII.GetString(dData);
+                        string strFileContents = System.Text.Encoding.UTF8.GetString(dData);
                         if (LoadXml(strFileContents))
                         {
                             GenerateCiscoIdentificationString();
@@ -1181,7 +1184,7 @@ namespace XML_Parsar
                                     if (Def.Value.Class == "vulnerability")
                                     {
                                         lblProgessStatus.Text = "Status: Searching Vulnerability " + Def.Key + " in Database...";
-                                        if (Def.Value.RefCode != null || Def.Value.RefCode != "")
+                                        if (Def.Value.RefCode != null && Def.Value.RefCode != "")
                                         {
                                             xtempt = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
                                         }
@@ -2275,7 +2278,7 @@ namespace XML_Parsar
                 Definitions[SelKey].Overview = txtOverview.Text;
                 Definitions[SelKey].Description = txtDescription.Text;
                 Definitions[SelKey].HTML = txtHTML.Text;
-                Definitions[SelKey].IdentificationType = GetComboValueID(cmbIdenficationType.SelectedItem.ToString());
+                Definitions[SelKey].IdentificationType = cmbIdenficationType.SelectedItem != null ? GetComboValueID(cmbIdenficationType.SelectedItem.ToString()) : Definitions[SelKey].IdentificationType;
                 Definitions[SelKey].IdentificationString = txtIdenficationString.Text;
                 Definitions[SelKey].Solution = txtSolution.Text;
                 Definitions[SelKey].Platform = txtVersion.Text;
@@ -2283,11 +2286,11 @@ namespace XML_Parsar
                 Definitions[SelKey].RefURL = txtRefURL.Text;
                 Definitions[SelKey].Cause = txtCause.Text;
                 Definitions[SelKey].PolicyDescription = txtPolicyDesc.Text;
-                Definitions[SelKey].Vendor = GetComboValueID(cmbVender.SelectedItem.ToString());
-                Definitions[SelKey].RiskLevel = GetComboValueID(cmbRiskLevel.SelectedItem.ToString());
-                Definitions[SelKey].TestType = GetComboValueID(cmbTestType.SelectedItem.ToString());
-                Definitions[SelKey].CheckCategory = GetComboValueID(cmbCheckCat.SelectedItem.ToString());
-                Definitions[SelKey].VulnrCategory = GetComboValueID(cmbVulnrCat.SelectedItem.ToString());
+                Definitions[SelKey].Vendor = cmbVender.SelectedItem != null ? GetComboValueID(cmbVender.SelectedItem.ToString()) : Definitions[SelKey].Vendor;
+                Definitions[SelKey].RiskLevel = cmbRiskLevel.SelectedItem != null ? GetComboValueID(cmbRiskLevel.SelectedItem.ToString()) : Definitions[SelKey].RiskLevel;
+                Definitions[SelKey].TestType = cmbTestType.SelectedItem != null ? GetComboValueID(cmbTestType.SelectedItem.ToString()) : Definitions[SelKey].TestType;
+                Definitions[SelKey].CheckCategory = cmbCheckCat.SelectedItem != null ? GetComboValueID(cmbCheckCat.SelectedItem.ToString()) : Definitions[SelKey].CheckCategory;
+                Definitions[SelKey].VulnrCategory = cmbVulnrCat.SelectedItem != null ? GetComboValueID(cmbVulnrCat.SelectedItem.ToString()) : Definitions[SelKey].VulnrCategory;
                 Definitions[SelKey].VulnrStatus = cmbVulnrStatus.SelectedItem != null ? GetComboValueID(cmbVulnrStatus.SelectedItem.ToString()) : 0;
                 Definitions[SelKey].CausesLoging = chkCauseLoging.Checked;
                 Definitions[SelKey].CausesSingleLocking = chkCauseSingleLocking.Checked;
@@ -2342,7 +2345,7 @@ namespace XML_Parsar
                     string url1 = "http://oval.mitre.org/repository/data/downloads/saveItemXml?" + finalurl;
                     WebClient webClient1 = new WebClient();
                     byte[] dData1 = webClient1.DownloadData(url1);
-                    string strFileContents1 = System.Text.Encoding.ASCII.GetString(dData1);
+                    string strFileContents1 = System.Text.Encoding.UTF8.GetString(dData1);
 
                     if (LoadXml(strFileContents1))
                     {
@@ -2379,7 +2382,7 @@ namespace XML_Parsar
                                 if (Def.Value.Class == "vulnerability")
                                 {
                                     lblProgessStatus.Text = "Status: Searching Vulnerability " + Def.Key + " in Database...";
-                                    if (Def.Value.RefCode != null || Def.Value.RefCode != "")
+                                    if (Def.Value.RefCode != null && Def.Value.RefCode != "")
                                     {
                                         xtempt = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
                                     }
@@ -2539,8 +2542,8 @@ namespace XML_Parsar
                         string[] format = { "dd/MM/yyyy" };
                         DateTime GUD;
                         DateTime TD;
-                        GUD = DateTime.ParseExact(updatedDate, format, new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None);
-                        TD = DateTime.ParseExact(todaysdatedate, format, new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None);
+                        GUD = DateTime.ParseExact(updatedDate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
+                        TD = DateTime.ParseExact(todaysdatedate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
                         TimeSpan ts = TD - GUD;
                         int differenceday = int.Parse(ts.TotalDays.ToString());
                         if (differenceday <= 2)
@@ -2660,7 +2663,7 @@ namespace XML_Parsar
                                             try
                                             {
                                                 text = sr.ReadLine();
-                                                if (line.Contains("No definitions found."))
+                                                if (text.Contains("No definitions found."))
                                                 {
 
                                                     break;
@@ -2701,7 +2704,7 @@ namespace XML_Parsar
                                             try
                                             {
                                                 text = sr.ReadLine();
-                                                if (line.Contains("No definitions found."))
+                                                if (text.Contains("No definitions found."))
                                                 { break; }
                                                 else if (text.Contains("<a href"))
                                                 {

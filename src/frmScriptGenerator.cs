@@ -156,7 +156,8 @@ namespace XML_Parsar
             if (Opened.ShowDialog() == DialogResult.OK )
             {
                 string FileName = Opened.FileName;
-                StreamWriter sw = new StreamWriter(Opened.FileName);
+                using (StreamWriter sw = new StreamWriter(Opened.FileName))
+                {
                 this.Refresh();
 
                 pgProgress.Position = 0;
@@ -177,6 +178,7 @@ namespace XML_Parsar
                 }
                 sw.WriteLine("END");
                 sw.Close();
+                }
 
                 MessageBox.Show("Script Generated Successfully.", "Script Generator", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

@@ -74,11 +74,11 @@ namespace XML_Parsar
         /// </summary>
         private void AddNode(TreeNode treeNode, XmlNode xmlNode)
         {
-            // Node types other than text and element leave this unchanged, so a comment or CDATA
-            // child adds again whichever tree node was made last, or this empty one.
-            TreeNode node = new TreeNode();
             foreach (XmlNode item in xmlNode)
             {
+                // Node types other than text and element leave this empty, so a comment or CDATA
+                // child adds an empty tree node.
+                TreeNode node = new TreeNode();
                 switch (item.NodeType)
                 {
                     case XmlNodeType.Text:
@@ -99,8 +99,6 @@ namespace XML_Parsar
                         }
                         break;
                 }
-                // A TreeNode can have only one parent, so reusing a node already added here would
-                // throw.
                 treeNode.Nodes.Add(node);
                 pgbProgress.Value += 1;
             }

@@ -47,6 +47,7 @@ namespace XML_Parsar.Tests
                 OvalDefinition def = Ui.Field<Dictionary<string, OvalDefinition>>(form, "Definitions")["oval:org.cisecurity:def:2002"];
                 Assert.NotEqual("", def.IdentificationString);
                 Assert.Equal("show running: :ios-only:=:^ip http server@12.4(15)T", GlobalDelareration.Crypto.Decrypt(def.IdentificationString));
+                Assert.Null(GlobalDelareration.Crypto.Decrypt(def.IdentificationString.Substring(4)));
             }
         }
 
@@ -67,6 +68,8 @@ namespace XML_Parsar.Tests
                 file.Load(Files.Data("sites/windows-1001.xml"));
                 XmlDocument extend = new XmlDocument();
                 extend.Load(Files.Data("windows-1003.xml"));
+                file.DocumentElement["definitions"].AppendChild(file.ImportNode(extend.DocumentElement["definitions"].FirstChild, true));
+                extend.LoadXml(extend.OuterXml.Replace("def:1003", "def:1004").Replace("\"windows\"", "\"unix\""));
                 file.DocumentElement["definitions"].AppendChild(file.ImportNode(extend.DocumentElement["definitions"].FirstChild, true));
                 string windows = Path.Combine(Files.Temp(), "windows.xml");
                 file.Save(windows);
@@ -109,6 +112,12 @@ namespace XML_Parsar.Tests
                 Assert.Equal("Edited summary", def.Summary);
                 Assert.Equal(1, def.Vendor);
 
+                // An other family's definition: its vendor and identification type are in no list, and Update keeps them.
+                product.SelectedItem = "99-Others";
+                Ui.Click(form, "btnUpdate_Click");
+                OvalDefinition other = Ui.Field<Dictionary<string, OvalDefinition>>(form, "Definitions")["oval:org.cisecurity:def:1004"];
+                Assert.Equal(new[] { -1, 0, 2 }, new[] { other.Vendor, other.IdentificationType, other.RiskLevel });
+
                 Ui.Messages(() => Ui.Call(form, "txtFilePath_ButtonClick", null, null), Files.Data("sites/ios-2002.xml"));
                 product.SelectedItem = "3-SQL";
                 Assert.Equal("show running: :ios-only:=:^ip http server@12.4(15)T", Ui.Field<MemoEdit>(form, "txtIdenficationStringDecrupt").Text);
@@ -149,6 +158,10 @@ namespace XML_Parsar.Tests
                     Assert.Equal(new[] { "30-60" }, Ranges(DaysAgo(45)));
                     Assert.Equal(new[] { "30-60", "60-90", "90-120" }, Ranges(DaysAgo(200)));
                     Assert.Empty(Ranges("2026-12-01"));
+                    System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    try { Assert.Equal(new[] { "last14" }, Ranges(DaysAgo(10))); }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
                     Assert.Contains("Error in noOfdaylist Method", File.ReadAllText(Program.ErrorFilePath));
                 }
             }

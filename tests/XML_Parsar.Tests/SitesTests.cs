@@ -24,10 +24,15 @@ namespace XML_Parsar.Tests
             return Process.Start(start);
         }
 
+        /// <summary>A vulnerability already in the database, with no CVE id, that the Cisco definition (no ref_id, source CVE) must not be matched to.</summary>
+        static void AddOldVulnerability(DataAccess db) =>
+            db.ExecuteNonQuery("INSERT INTO VULNR (VCVLNAME, TXVLREFR, VCVLCVER) VALUES ('Old vulnerability', 'OSVDB', '')");
+
         /// <summary>What both imports write: the two vulnerabilities, the windows definition with its criteria and variable, each statement logged.</summary>
         static void AssertImported(DataAccess db, string downloadPrefix)
         {
             DataTable vulnerabilities = db.ExecuteDataTable("SELECT VCVLNAME, INPRCODE, VCVLSTRG FROM VULNR ORDER BY VCVLNAME");
+            Assert.Equal("Old vulnerability", vulnerabilities.Rows[2][0]);
             Assert.Equal(new object[] { "Cisco IOS HTTP server denial of service", 3 }, vulnerabilities.Rows[0].ItemArray.Take(2));
             Assert.Equal(Cisco, GlobalDelareration.Crypto.Decrypt(vulnerabilities.Rows[0][2].ToString()));
             Assert.Equal(new object[] { "Code execution in Windows shell", 2 }, vulnerabilities.Rows[1].ItemArray.Take(2));
@@ -52,6 +57,7 @@ namespace XML_Parsar.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(app, file)));
                 File.Copy(Path.Combine(Files.Output, file), Path.Combine(app, file));
             }
+            AddOldVulnerability(Files.Database(Path.Combine(app, "Database")));
 
             using (Process update = Serve(Files.SitesData(), "mono \"" + Path.Combine(app, "XML_Parsar.exe") + "\" /update"))
             {
@@ -79,6 +85,7 @@ namespace XML_Parsar.Tests
         public void ImportDownloadsEachListedDefinitionAndSaysSo()
         {
             GlobalDelareration.DBAccess = Files.Database(Files.Temp());
+            AddOldVulnerability(GlobalDelareration.DBAccess);
             using (Process sites = Serve(Files.SitesData(), "cat"))
             using (frmOvalParsar form = new frmOvalParsar())
             {

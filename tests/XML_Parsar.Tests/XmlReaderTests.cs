@@ -18,11 +18,13 @@ namespace XML_Parsar.Tests
                 Assert.Equal(new[] { "lang=en", "book" }, new[] { root.Nodes[0].Text, root.Nodes[1].Text });
                 Assert.Equal(new[] { "id=b1", "title" }, new[] { root.Nodes[1].Nodes[0].Text, root.Nodes[1].Nodes[1].Text });
                 Assert.Equal("OVAL", root.Nodes[1].Nodes[1].Nodes[0].Text);
+                // The comment and the CDATA section after the title each get their own empty node.
+                Assert.Equal(4, root.Nodes[1].Nodes.Count);
                 Assert.Equal(bar.Maximum, bar.Value);
 
                 tree.SelectedNode = root.Nodes[1];
                 Ui.Click(form, "btnShow_Click");
-                Assert.Equal("book\nid=b1\ntitle\nOVAL\n", Ui.Field<RichTextBox>(form, "rtbData").Text.Replace("\r", ""));
+                Assert.Equal("book\nid=b1\ntitle\nOVAL\n\n\n", Ui.Field<RichTextBox>(form, "rtbData").Text.Replace("\r", ""));
             }
         }
 
