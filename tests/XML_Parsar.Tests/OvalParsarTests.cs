@@ -112,7 +112,7 @@ namespace XML_Parsar.Tests
                 Assert.Equal("Edited summary", def.Summary);
                 Assert.Equal(1, def.Vendor);
 
-                // An other family's definition: its vendor and identification type are in no list, and Update keeps them.
+                // Another family's definition: its vendor and identification type are in no list, and Update keeps them.
                 product.SelectedItem = "99-Others";
                 Ui.Click(form, "btnUpdate_Click");
                 OvalDefinition other = Ui.Field<Dictionary<string, OvalDefinition>>(form, "Definitions")["oval:org.cisecurity:def:1004"];
