@@ -23,9 +23,9 @@ namespace XML_Parsar
         private IContainer components = null;
         private string noHTMLNormalised = "";
         private string output_final = "";
-        string a = "";
+        string linkText = "";
         private int tabno = 1;
-        private int mtabno = 1;
+        private int newPageCount = 1;
         List<string> FinalId = new List<string>();
         string totalids1 = "";
         private List<string> listofIDs = new List<string>();
@@ -93,8 +93,8 @@ namespace XML_Parsar
         public List<string> products;
         public List<string> calc_ids;
         public List<string> mcalc_ids;
-        public int tab;
-        public int tab1;
+        public int pageCount;
+        public int modifiedPageCount;
         private static List<String> list = new List<String>();
         private DataTable CritTab;
         private DataTable CritVarTab;
@@ -1102,23 +1102,23 @@ namespace XML_Parsar
                 foreach (string day in days)
                 {
                     // A range whose result has a single page shows no pager.
-                    mtabno = 1;
-                    tab1 = 1;
+                    newPageCount = 1;
+                    modifiedPageCount = 1;
                     string newurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=1&type=new_definitions";
                     string modifiedurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=1&type=modified_definitions";
                     mcalc_ids = mtotalids(modifiedurl);
                     mcalc_ids = ntotalids(newurl);
-                    if (mtabno > 1)
+                    if (newPageCount > 1)
                     {
-                        for (int page = 2; page <= mtabno; page++)
+                        for (int page = 2; page <= newPageCount; page++)
                         {
                             string pageurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=" + page + "&type=new_definitions";
                             mcalc_ids = ntotalids(pageurl);
                         }
                     }
-                    if (tab1 > 1)
+                    if (modifiedPageCount > 1)
                     {
-                        for (int page = 2; page <= tab1; page++)
+                        for (int page = 2; page <= modifiedPageCount; page++)
                         {
                             string pageurl = "https://oval.cisecurity.org/repository/latest-updates/results?date_range=" + day + "days&class=&page=" + page + "&type=modified_definitions";
                             mcalc_ids = mtotalids(pageurl);
@@ -1165,7 +1165,7 @@ namespace XML_Parsar
 
                         int counter = GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions") as int? ?? 0;
                         int updatecounter = 0;
-                        string xtempt = "";
+                        string vulnrFilter = "";
 
                         pgProgress.Position = 0;
                         pgProgress.Properties.Maximum = Definitions.Count;
@@ -1186,15 +1186,15 @@ namespace XML_Parsar
                                         lblProgessStatus.Text = "Status: Searching Vulnerability " + Def.Key + " in Database...";
                                         if (Def.Value.RefCode != null && Def.Value.RefCode != "")
                                         {
-                                            xtempt = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
+                                            vulnrFilter = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
                                         }
                                         else if (Def.Value.RefSource != null || Def.Value.RefSource != "")
                                         {
-                                            xtempt = "TXVLREFR = '" + EscapeSql(Def.Value.RefSource) + "'";
+                                            vulnrFilter = "TXVLREFR = '" + EscapeSql(Def.Value.RefSource) + "'";
                                         }
-                                        if ((int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT COUNT(*) FROM VULNR WHERE " + xtempt) > 0)
+                                        if ((int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT COUNT(*) FROM VULNR WHERE " + vulnrFilter) > 0)
                                         {
-                                            DataTable dttemp = GlobalDelareration.DBAccess.ExecuteDataTable("SELECT [INVLCODE],[INRLCODE],[TXVLFIXS] FROM VULNR WHERE " + xtempt);
+                                            DataTable dttemp = GlobalDelareration.DBAccess.ExecuteDataTable("SELECT [INVLCODE],[INRLCODE],[TXVLFIXS] FROM VULNR WHERE " + vulnrFilter);
                                             int code = (int)dttemp.Rows[0][0];
                                             if (dttemp.Rows[0][1] != null && dttemp.Rows[0][1].ToString() != "") Def.Value.RiskLevel = (int)dttemp.Rows[0][1];
                                             if (dttemp.Rows[0][2] != null && dttemp.Rows[0][2].ToString() != "")
@@ -1206,9 +1206,8 @@ namespace XML_Parsar
                                             DataRow[] rows = DefaultProfiles.Select("INPRCODE=" + LookFor);
                                             foreach (DataRow dr in rows)
                                             {
-                                                DataRow InnerDr = dr;
-                                                lblProgessStatus.Text = "Status: Updating " + InnerDr[1] + " Profile of Vulnerability " + code + "...";
-                                                GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("UPDATE APDET SET[INRLCODE] = " + Def.Value.RiskLevel + ",[INCKCODE] = " + Def.Value.CheckCategory + ",[INCVCODE] = " + Def.Value.VulnrCategory + ",[INYSCODE] = " + Def.Value.VulnrStatus + " WHERE [INAPCODE] = " + InnerDr[0] + " AND [INPDFROM] = " + InnerDr[0] + " AND [INVLCODE] = " + code);
+                                                lblProgessStatus.Text = "Status: Updating " + dr[1] + " Profile of Vulnerability " + code + "...";
+                                                GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("UPDATE APDET SET[INRLCODE] = " + Def.Value.RiskLevel + ",[INCKCODE] = " + Def.Value.CheckCategory + ",[INCVCODE] = " + Def.Value.VulnrCategory + ",[INYSCODE] = " + Def.Value.VulnrStatus + " WHERE [INAPCODE] = " + dr[0] + " AND [INPDFROM] = " + dr[0] + " AND [INVLCODE] = " + code);
                                             }
                                         }
                                         else
@@ -1218,9 +1217,8 @@ namespace XML_Parsar
                                             DataRow[] rows = DefaultProfiles.Select("INPRCODE=" + LookFor);
                                             foreach (DataRow dr in rows)
                                             {
-                                                DataRow InnerDr = dr;
-                                                int code = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT [INVLCODE] FROM VULNR WHERE " + xtempt);
-                                                GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("INSERT INTO APDET ([INAPCODE],[INPDFROM],[INVLCODE],[DTPDLAST],[VCPDNAME],[TXPDSUMR],[TXPDOVER],[TXPDREFR],[TXPDHTML],[INRLCODE],[INCKCODE],[INCVCODE],[INYSCODE])VALUES (" + InnerDr[0] + "," + InnerDr[0] + "," + code + ",'" + DateTime.Now + "',null,null,null,null,null," + Def.Value.RiskLevel + "," + Def.Value.CheckCategory + "," + Def.Value.VulnrCategory + "," + Def.Value.VulnrStatus + ")");
+                                                int code = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT [INVLCODE] FROM VULNR WHERE " + vulnrFilter);
+                                                GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("INSERT INTO APDET ([INAPCODE],[INPDFROM],[INVLCODE],[DTPDLAST],[VCPDNAME],[TXPDSUMR],[TXPDOVER],[TXPDREFR],[TXPDHTML],[INRLCODE],[INCKCODE],[INCVCODE],[INYSCODE])VALUES (" + dr[0] + "," + dr[0] + "," + code + ",'" + DateTime.Now + "',null,null,null,null,null," + Def.Value.RiskLevel + "," + Def.Value.CheckCategory + "," + Def.Value.VulnrCategory + "," + Def.Value.VulnrStatus + ")");
                                             }
                                         }
                                     }
@@ -1750,13 +1748,13 @@ namespace XML_Parsar
             }
         }
 
-        private bool LoadXml(string FileName)
+        private bool LoadXml(string XmlText)
         {
             try
             {
                 XmlDocument XmlDoc = new XmlDocument();
                 XmlDoc.XmlResolver = null;
-                XmlDoc.LoadXml(FileName);
+                XmlDoc.LoadXml(XmlText);
 
                 foreach (XmlNode ChildNode in XmlDoc.DocumentElement.ChildNodes)
                 {
@@ -2360,7 +2358,7 @@ namespace XML_Parsar
 
                     int counter = GlobalDelareration.DBAccess.ExecuteScalar("SELECT MAX([Count]) FROM Definitions") as int? ?? 0;
                     int updatecounter = 0;
-                    string xtempt = "";
+                    string vulnrFilter = "";
 
                     pgProgress.Position = 0;
                     pgProgress.Properties.Maximum = Definitions.Count;
@@ -2384,15 +2382,15 @@ namespace XML_Parsar
                                     lblProgessStatus.Text = "Status: Searching Vulnerability " + Def.Key + " in Database...";
                                     if (Def.Value.RefCode != null && Def.Value.RefCode != "")
                                     {
-                                        xtempt = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
+                                        vulnrFilter = "VCVLCVER = '" + EscapeSql(Def.Value.RefCode) + "'";
                                     }
                                     else if (Def.Value.RefSource != null || Def.Value.RefSource != "")
                                     {
-                                        xtempt = "TXVLREFR = '" + EscapeSql(Def.Value.RefSource) + "'";
+                                        vulnrFilter = "TXVLREFR = '" + EscapeSql(Def.Value.RefSource) + "'";
                                     }
-                                    if ((int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT COUNT(*) FROM VULNR WHERE " + xtempt) > 0)
+                                    if ((int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT COUNT(*) FROM VULNR WHERE " + vulnrFilter) > 0)
                                     {
-                                        DataTable dttemp = GlobalDelareration.DBAccess.ExecuteDataTable("SELECT [INVLCODE],[INRLCODE],[TXVLFIXS] FROM VULNR WHERE " + xtempt);
+                                        DataTable dttemp = GlobalDelareration.DBAccess.ExecuteDataTable("SELECT [INVLCODE],[INRLCODE],[TXVLFIXS] FROM VULNR WHERE " + vulnrFilter);
                                         int code = (int)dttemp.Rows[0][0];
                                         if (dttemp.Rows[0][1] != null && dttemp.Rows[0][1].ToString() != "") Def.Value.RiskLevel = (int)dttemp.Rows[0][1];
                                         if (dttemp.Rows[0][2] != null && dttemp.Rows[0][2].ToString() != "")
@@ -2404,9 +2402,8 @@ namespace XML_Parsar
                                         DataRow[] rows = DefaultProfiles.Select("INPRCODE=" + LookFor);
                                         foreach (DataRow dr in rows)
                                         {
-                                            DataRow InnerDr = dr;
-                                            lblProgessStatus.Text = "Status: Updating " + InnerDr[1] + " Profile of Vulnerability " + code + "...";
-                                            GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("UPDATE APDET SET[INRLCODE] = " + Def.Value.RiskLevel + ",[INCKCODE] = " + Def.Value.CheckCategory + ",[INCVCODE] = " + Def.Value.VulnrCategory + ",[INYSCODE] = " + Def.Value.VulnrStatus + " WHERE [INAPCODE] = " + InnerDr[0] + " AND [INPDFROM] = " + InnerDr[0] + " AND [INVLCODE] = " + code);
+                                            lblProgessStatus.Text = "Status: Updating " + dr[1] + " Profile of Vulnerability " + code + "...";
+                                            GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("UPDATE APDET SET[INRLCODE] = " + Def.Value.RiskLevel + ",[INCKCODE] = " + Def.Value.CheckCategory + ",[INCVCODE] = " + Def.Value.VulnrCategory + ",[INYSCODE] = " + Def.Value.VulnrStatus + " WHERE [INAPCODE] = " + dr[0] + " AND [INPDFROM] = " + dr[0] + " AND [INVLCODE] = " + code);
                                         }
                                     }
                                     else
@@ -2416,9 +2413,8 @@ namespace XML_Parsar
                                         DataRow[] rows = DefaultProfiles.Select("INPRCODE=" + LookFor);
                                         foreach (DataRow dr in rows)
                                         {
-                                            DataRow InnerDr = dr;
-                                            int code = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT [INVLCODE] FROM VULNR WHERE " + xtempt);
-                                            GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("INSERT INTO APDET ([INAPCODE],[INPDFROM],[INVLCODE],[DTPDLAST],[VCPDNAME],[TXPDSUMR],[TXPDOVER],[TXPDREFR],[TXPDHTML],[INRLCODE],[INCKCODE],[INCVCODE],[INYSCODE])VALUES (" + InnerDr[0] + "," + InnerDr[0] + "," + code + ",'" + DateTime.Now + "',null,null,null,null,null," + Def.Value.RiskLevel + "," + Def.Value.CheckCategory + "," + Def.Value.VulnrCategory + "," + Def.Value.VulnrStatus + ")");
+                                            int code = (int)GlobalDelareration.DBAccess.ExecuteScalar("SELECT [INVLCODE] FROM VULNR WHERE " + vulnrFilter);
+                                            GlobalDelareration.DBAccess.ExecuteNonQueryWithLog("INSERT INTO APDET ([INAPCODE],[INPDFROM],[INVLCODE],[DTPDLAST],[VCPDNAME],[TXPDSUMR],[TXPDOVER],[TXPDREFR],[TXPDHTML],[INRLCODE],[INCKCODE],[INCVCODE],[INYSCODE])VALUES (" + dr[0] + "," + dr[0] + "," + code + ",'" + DateTime.Now + "',null,null,null,null,null," + Def.Value.RiskLevel + "," + Def.Value.CheckCategory + "," + Def.Value.VulnrCategory + "," + Def.Value.VulnrStatus + ")");
                                         }
 
                                     }
@@ -2540,11 +2536,11 @@ namespace XML_Parsar
                         string updatedDate = nd.SelectSingleNode("updatedDate").InnerText;
                         string todaysdatedate = System.DateTime.Now.ToString("dd/MM/yyyy");
                         string[] format = { "dd/MM/yyyy" };
-                        DateTime GUD;
-                        DateTime TD;
-                        GUD = DateTime.ParseExact(updatedDate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
-                        TD = DateTime.ParseExact(todaysdatedate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
-                        TimeSpan ts = TD - GUD;
+                        DateTime lastUpdate;
+                        DateTime today;
+                        lastUpdate = DateTime.ParseExact(updatedDate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
+                        today = DateTime.ParseExact(todaysdatedate, format, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None);
+                        TimeSpan ts = today - lastUpdate;
                         int differenceday = int.Parse(ts.TotalDays.ToString());
                         if (differenceday <= 2)
                         {
@@ -2629,11 +2625,10 @@ namespace XML_Parsar
             try
             {
                 int tempcounter = 0;
-                List<string> tempday = daysrange;
-                if (tempday.Count > 0)
+                if (daysrange.Count > 0)
                 {
                     list.Clear();
-                    foreach (string day in tempday)
+                    foreach (string day in daysrange)
                     {
                         string url = "http://oval.mitre.org/repository/data/updates/latest?range=" + day + "&definitionClass=0";
                         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -2763,13 +2758,11 @@ namespace XML_Parsar
             try
             {
                 string[] stringseparators1 = new string[] { ">" };
-                string[] result1 = new string[] { };
-                string[] equalsplit = new string[] { "", "" };
-                result1 = text.Split(stringseparators1, StringSplitOptions.None);
-                a = result1[1];
+                string[] result1 = text.Split(stringseparators1, StringSplitOptions.None);
+                linkText = result1[1];
 
                 string[] stringseparators2 = new string[] { "\"" };
-                equalsplit = a.Split(stringseparators2, StringSplitOptions.None);
+                string[] equalsplit = linkText.Split(stringseparators2, StringSplitOptions.None);
                 totalids1 = equalsplit[1];
                 return totalids1;
             }
@@ -2801,11 +2794,10 @@ namespace XML_Parsar
                     {
                         if (line.Contains("<span style=\"margin: 0px 7px;\">"))
                         {
-                            string[] tt = new string[] { };
-                            string[] a = line.Split('/');
-                            string g = a[1];
-                            tt = g.Split('<');
-                            tab = Convert.ToInt32(tt[0]);
+                            string[] slashParts = line.Split('/');
+                            string lastPage = slashParts[1];
+                            string[] pageParts = lastPage.Split('<');
+                            pageCount = Convert.ToInt32(pageParts[0]);
 
 
                         }
@@ -2868,11 +2860,10 @@ namespace XML_Parsar
                             {
                                 if (line.Contains("<span style=\"margin: 0px 7px;\">"))
                                 {
-                                    string[] ttnn = new string[] { };
-                                    string[] an = line.Split('/');
-                                    string gn = an[1];
-                                    ttnn = gn.Split('<');
-                                    tab1 = Convert.ToInt32(ttnn[0]);
+                                    string[] slashParts = line.Split('/');
+                                    string lastPage = slashParts[1];
+                                    string[] pageParts = lastPage.Split('<');
+                                    modifiedPageCount = Convert.ToInt32(pageParts[0]);
 
 
                                 }
@@ -2935,11 +2926,10 @@ namespace XML_Parsar
                     {
                         if (line.Contains("<span style=\"margin: 0px 7px;\">"))
                         {
-                            string[] ttnn = new string[] { };
-                            string[] an = line.Split('/');
-                            string gn = an[1];
-                            ttnn = gn.Split('<');
-                            mtabno = Convert.ToInt32(ttnn[0]);
+                            string[] slashParts = line.Split('/');
+                            string lastPage = slashParts[1];
+                            string[] pageParts = lastPage.Split('<');
+                            newPageCount = Convert.ToInt32(pageParts[0]);
 
 
                         }
@@ -3002,10 +2992,10 @@ namespace XML_Parsar
                         if (line3.Contains("<h4>"))
                         {
                             line3 = line3.Trim();
-                            String[] a = line3.Split('>');
-                            String b = a[1];
-                            String[] c = b.Split('<');
-                            line4 = c[0];
+                            String[] tagParts = line3.Split('>');
+                            String heading = tagParts[1];
+                            String[] headingParts = heading.Split('<');
+                            line4 = headingParts[0];
                             break;
 
 
