@@ -150,13 +150,12 @@ namespace XML_Parsar
             {
 
 
-            SaveFileDialog Opened = new SaveFileDialog();
-            Opened.Filter = "Text File (*.txt)|*.txt";
+            SaveFileDialog SaveDialog = new SaveFileDialog();
+            SaveDialog.Filter = "Text File (*.txt)|*.txt";
 
-            if (Opened.ShowDialog() == DialogResult.OK )
+            if (SaveDialog.ShowDialog() == DialogResult.OK )
             {
-                string FileName = Opened.FileName;
-                using (StreamWriter sw = new StreamWriter(Opened.FileName))
+                using (StreamWriter sw = new StreamWriter(SaveDialog.FileName))
                 {
                 this.Refresh();
 
