@@ -20,15 +20,15 @@ namespace XML_Parsar
 
         public OvalTest()
         {
-            ObjectRef = (new List<string>());
-            StateRef = (new List<string>());
+            ObjectRef = new List<string>();
+            StateRef = new List<string>();
         }
 
         public OvalTest(string id)
         {
             ID = id;
-            ObjectRef = (new List<string>());
-            StateRef = (new List<string>());
+            ObjectRef = new List<string>();
+            StateRef = new List<string>();
         }
 
         public string Type { get => this._Type; set => this._Type = value; }
